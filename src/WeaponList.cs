@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class WeaponList : MonoBehaviour
+{
+    public WeaponStats[] weapons;
+}
