@@ -18,6 +18,68 @@ public static class Program
         Host.Find<MainMenu>("MainMenu").OnClickPlay();
         Host.Run();
         CreateCharacter();
+        VisitChurch();
+    }
+
+    // Walks the player up to a door and steps into it.
+    static GameObject WalkInto(string doorName)
+    {
+        GameObject player = GameObject.Find("Player");
+        GameObject door = GameObject.Find(doorName);
+        Host.Say("Walking to the " + doorName + " door");
+        float direction = door.transform.position.x < player.transform.position.x ? -1f : 1f;
+        Input.SetAxis("Horizontal", direction);
+        while ((door.transform.position.x - player.transform.position.x) * direction > 0.25f)
+        {
+            Host.Run();
+        }
+        Input.SetAxis("Horizontal", 0);
+        Host.Run();
+        Host.Touch(door, player);
+        Host.Say("  prompt: " + Host.Find<Text>("doorText").text);
+        return door;
+    }
+
+    // F pressed while the player stays in the door.
+    static void Enter(GameObject door)
+    {
+        Input.Press(KeyCode.F);
+        Host.Touch(door, GameObject.Find("Player"), "OnTriggerStay2D");
+        Host.Run();
+        Input.Release(KeyCode.F);
+        Host.Run();
+    }
+
+    static void VisitChurch()
+    {
+        Enter(WalkInto("Church"));
+        for (int i = 0; i < 4; i++)
+        {
+            ChurchShopButton slot = Host.Find<ChurchShopButton>("ChurchShopButton" + i);
+            Host.Say("  " + slot.potionName.text + ": cost " + slot.cost.text + ", owned " + slot.inInventory.text);
+        }
+        ChurchShopButton health = Host.Find<ChurchShopButton>("ChurchShopButton0");
+        Host.Say("Buy a Health Potion with " + health.money.getMoney() + " coins:");
+        health.OnClick();
+        Host.Run();
+        Host.Say("  refused: owned " + health.inInventory.text + ", coins " + health.money.getMoney()
+            + ", pressed colour " + health.shopButton.colors.pressedColor);
+
+        Host.Say("F: back to town");
+        Host.Tap(KeyCode.F);
+        Host.Run();
+        Host.Say("  player at " + GameObject.Find("Player").transform.position + ", the Church spawn point "
+            + GameObject.Find("spawnPoint0").transform.position);
+
+        Host.Say("Inventory opened:");
+        Host.Find<Portrait>("portraitButton").OnClick();
+        Host.Say("  panel alpha " + Host.Find<CanvasGroup>("inventoryPanel").alpha);
+        foreach (string label in new[] { "playerName", "healthBar", "vitality", "strength", "defense", "agility", "luck", "unallocated",
+            "healthPotCount", "strengthPotCount", "defensePotCount", "agilityPotCount" })
+        {
+            Host.Say("  " + label + ": " + Host.Find<Text>(label).text);
+        }
+        Host.Say("  coins: " + Host.Find<Text>("Text_ Coin Counter").text + ", stat point cost: " + Host.Find<Text>("Cost").text);
     }
 
     static void CreateCharacter()

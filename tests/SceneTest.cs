@@ -26,6 +26,21 @@ public abstract class SceneTest
         return Host.Find<T>(name);
     }
 
+    protected static void SetCoins(Money money, int coins)
+    {
+        money.decreaseCoins(money.getMoney());
+        money.increaseCoins(coins);
+    }
+
+    // F pressed while the player stays in the door.
+    protected static void EnterDoor(string door)
+    {
+        Input.Press(KeyCode.F);
+        Host.Touch(GameObject.Find(door), GameObject.Find("Player"), "OnTriggerStay2D");
+        Host.Run();
+        Input.Release(KeyCode.F);
+    }
+
     protected static SpriteRenderer Part(string owner, string part)
     {
         return GameObject.Find(owner).transform.FindChild(part).GetComponent<SpriteRenderer>();
