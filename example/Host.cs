@@ -55,6 +55,12 @@ public static class Host
         touched.SendMessage(message, other.GetComponent<Collider2D>(), SendMessageOptions.DontRequireReceiver);
     }
 
+    // A collision as the physics would report it.
+    public static void Collide(GameObject touched, GameObject other)
+    {
+        touched.SendMessage("OnCollisionEnter2D", new Collision2D(other), SendMessageOptions.DontRequireReceiver);
+    }
+
     public static T Find<T>(string name)
     {
         return GameObject.Find(name).GetComponent<T>();

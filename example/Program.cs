@@ -19,6 +19,8 @@ public static class Program
         Host.Run();
         CreateCharacter();
         VisitChurch();
+        Fight();
+        BuyWeapon();
     }
 
     // Walks the player up to a door and steps into it.
@@ -125,6 +127,103 @@ public static class Program
         done.OnClickDone();
         Host.Run();
         ShowPlayer();
+    }
+
+    static void Fight()
+    {
+        Host.Find<Portrait>("portraitButton").OnClick();
+        Enter(WalkInto("Arena"));
+        Host.Say("  " + Host.Find<Text>("playerName").text + " versus " + Host.Find<Text>("enemyName").text);
+        while (Engine.activeScene == "Prefight")
+        {
+            Host.Run();
+        }
+        Host.Run();
+        Host.Say("  enemy look: head " + setEnemyAppearance.headR.sprite + ", face " + setEnemyAppearance.faceR.sprite
+            + ", weapon " + setEnemyAppearance.weaponR.sprite + ", shield " + setEnemyAppearance.shieldR.sprite + ", tint " + setEnemyAppearance.bodyR.color);
+
+        ArenaPortraits hud = Host.Find<ArenaPortraits>("ArenaPortraits");
+        EnemyAI enemy = Host.Find<EnemyAI>("Enemy");
+        Transform player = GameObject.Find("Player").transform;
+        for (int frame = 0; frame < 1200 && enemy.enemyHealth > 0 && PlayerStats.curHealth > 0; frame++)
+        {
+            float distance = Vector3.Distance(player.position, enemy.transform.position);
+            Input.SetAxis("Horizontal", distance > 1.4f ? 1f : 0f);
+            if (distance <= 1.4f && frame % 4 == 0)
+            {
+                Input.Press(KeyCode.Space);
+            }
+            Host.Run();
+            Input.Release(KeyCode.Space);
+            ArenaContacts(enemy);
+            if (frame % 20 == 0)
+            {
+                Host.Say("  " + hud.playerName.text + " " + hud.healthBar.text + " (stamina " + hud.staminaBar.text + "), "
+                    + hud.enemyName.text + " " + hud.enemyHealthBar.text + ", " + distance.ToString("F1") + " apart");
+            }
+        }
+        Input.SetAxis("Horizontal", 0);
+        Host.Run(20);
+        Host.Say("  " + hud.playerName.text + " " + hud.healthBar.text + ", " + hud.enemyName.text + " " + hud.enemyHealthBar.text
+            + ", wins " + ArenaCombatControl.winCount);
+        Host.Say("Rewards panel shown: " + hud.rewardsPanel.activeSelf + ", earnings " + hud.earnings.text + "; Take Reward");
+        hud.getReward();
+        Host.Run(2);
+        Host.Say("  coins: " + Host.Find<Text>("Text_ Coin Counter").text + ", player at the Arena spawn point: "
+            + (GameObject.Find("Player").transform.position == GameObject.Find("spawnPoint2").transform.position));
+    }
+
+    // The host's contacts in the arena: a weapon that is swung within reach, and a banana that reaches the player.
+    static void ArenaContacts(EnemyAI enemy)
+    {
+        GameObject player = GameObject.Find("Player");
+        if (!enemy || enemy.enemyHealth <= 0)
+        {
+            return;
+        }
+        float distance = Vector3.Distance(player.transform.position, enemy.transform.position);
+        if (ArenaCombatControl.attack && distance < 1.6f)
+        {
+            Host.Touch(enemy.gameObject, player.transform.FindChild("weapon").gameObject);
+        }
+        if (enemy.GetComponent<Animator>().GetBool("attack") && distance < 1.6f)
+        {
+            Host.Touch(player, enemy.transform.FindChild("weapon").gameObject);
+        }
+        foreach (GameObject banana in GameObject.FindGameObjectsWithTag("projectile"))
+        {
+            if (Vector3.Distance(banana.transform.position, player.transform.position) < 0.5f)
+            {
+                Host.Touch(player, banana);
+                Host.Touch(banana, player);
+            }
+        }
+    }
+
+    static void BuyWeapon()
+    {
+        Enter(WalkInto("Blacksmith"));
+        Host.Run();
+        WeaponShopButton cheapest = null;
+        for (int i = 0; i < 6; i++)
+        {
+            WeaponShopButton slot = Host.Find<WeaponShopButton>("WeaponShopButton" + i);
+            Host.Say("  " + slot.wepName.text + ": " + slot.cost.text);
+            bool affordable = int.TryParse(slot.cost.text, out int cost) && cost <= slot.money.getMoney();
+            if (affordable && (cheapest == null || cost < int.Parse(cheapest.cost.text)))
+            {
+                cheapest = slot;
+            }
+        }
+        Host.Say("Buy the " + cheapest.wepName.text + " with " + cheapest.money.getMoney() + " coins:");
+        cheapest.OnClick();
+        Host.Run();
+        Host.Say("  " + cheapest.wepName.text + ": " + cheapest.cost.text + ", coins left " + cheapest.money.getMoney());
+        Host.Say("F: back to town");
+        Host.Tap(KeyCode.F);
+        Host.Run();
+        Host.Say("  player at the Blacksmith spawn point: "
+            + (GameObject.Find("Player").transform.position == GameObject.Find("spawnPoint1").transform.position));
     }
 
     static void ShowStatLabels()

@@ -13,7 +13,7 @@ namespace UnityEngine
     {
         class Timer
         {
-            public float due;
+            public double due;
             public int minFrame;
             public long order;
             public MonoBehaviour owner;
@@ -29,7 +29,7 @@ namespace UnityEngine
         static string pendingScene;
 
         // Game time in seconds and the number of frames run.
-        public static float time { get; private set; }
+        public static double time { get; private set; }
         public static int frameCount { get; private set; }
         public static string activeScene { get; private set; } = "";
 
@@ -44,6 +44,7 @@ namespace UnityEngine
         {
             Input.Clear();
             pendingScene = null;
+            time = 0;
             Load(sceneName, false);
         }
 
@@ -198,7 +199,7 @@ namespace UnityEngine
         {
             while (true)
             {
-                Timer next = timers.Where(t => t.due <= time + 0.0001f && t.minFrame <= frameCount)
+                Timer next = timers.Where(t => t.due <= time + 0.0001 && t.minFrame <= frameCount)
                     .OrderBy(t => t.due).ThenBy(t => t.order).FirstOrDefault();
                 if (next == null)
                 {

@@ -124,7 +124,7 @@ public class ShopTests : SceneTest
         Begin("Town01");
         Portrait portrait = Find<Portrait>("portraitButton");
         Assert.Equal(PlayerStats.playerName, portrait.playerName.text);
-        Assert.Same(setAppearance.face.sprite, portrait.face.sprite);
+        Assert.Same(Find<setAppearance>("Player").getFace(), portrait.face.sprite);
         Assert.Equal(Part("Player", "head").color, portrait.head.color);
         Assert.Equal(PlayerStats.curHealth + " / " + PlayerStats.maxHealth, portrait.healthBar.text);
 
