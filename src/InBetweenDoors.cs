@@ -86,6 +86,7 @@ public class InBetweenDoors : MonoBehaviour
         {
             if (Input.GetKeyDown("f"))
             {
+                EnterDoor.spawnPointIndex = 4;
                 SceneManager.LoadScene(sceneName);
             }
         }
