@@ -55,6 +55,15 @@ public static class Host
         touched.SendMessage(message, other.GetComponent<Collider2D>(), SendMessageOptions.DontRequireReceiver);
     }
 
+    // F pressed while the player stays in the door.
+    public static void PressF(GameObject door)
+    {
+        Input.Press(KeyCode.F);
+        Touch(door, GameObject.Find("Player"), "OnTriggerStay2D");
+        Run();
+        Input.Release(KeyCode.F);
+    }
+
     // A collision as the physics would report it.
     public static void Collide(GameObject touched, GameObject other)
     {

@@ -42,19 +42,10 @@ public static class Program
         return door;
     }
 
-    // F pressed while the player stays in the door.
-    static void Enter(GameObject door)
-    {
-        Input.Press(KeyCode.F);
-        Host.Touch(door, GameObject.Find("Player"), "OnTriggerStay2D");
-        Host.Run();
-        Input.Release(KeyCode.F);
-        Host.Run();
-    }
-
     static void VisitChurch()
     {
-        Enter(WalkInto("Church"));
+        Host.PressF(WalkInto("Church"));
+        Host.Run();
         for (int i = 0; i < 4; i++)
         {
             ChurchShopButton slot = Host.Find<ChurchShopButton>("ChurchShopButton" + i);
@@ -132,7 +123,8 @@ public static class Program
     static void Fight()
     {
         Host.Find<Portrait>("portraitButton").OnClick();
-        Enter(WalkInto("Arena"));
+        Host.PressF(WalkInto("Arena"));
+        Host.Run();
         Host.Say("  " + Host.Find<Text>("playerName").text + " versus " + Host.Find<Text>("enemyName").text);
         while (Engine.activeScene == "Prefight")
         {
@@ -202,7 +194,8 @@ public static class Program
 
     static void BuyWeapon()
     {
-        Enter(WalkInto("Blacksmith"));
+        Host.PressF(WalkInto("Blacksmith"));
+        Host.Run();
         Host.Run();
         WeaponShopButton cheapest = null;
         for (int i = 0; i < 6; i++)

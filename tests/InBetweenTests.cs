@@ -105,17 +105,17 @@ public class InBetweenTests : SceneTest
     {
         Begin("Town01ToTown02");
         Host.Touch(GameObject.Find("ToTown01"), Player);
-        Assert.Equal((1, 0, "Press [F] to go to Medieval Town"), (global::EnterDoor.townIndex, global::EnterDoor.spawnPointIndex, Find<Text>("doorText").text));
+        Assert.Equal((1, 0, "Press [F] to go to Medieval Town"), (EnterDoor.townIndex, EnterDoor.spawnPointIndex, Find<Text>("doorText").text));
         Host.Touch(GameObject.Find("ToTown01"), Player, "OnTriggerExit2D");
         Assert.Equal("", Find<Text>("doorText").text);
         Host.Touch(GameObject.Find("ToTown01"), Player);
-        EnterDoor("ToTown01");
+        Host.PressF(GameObject.Find("ToTown01"));
         Assert.Equal("Town01", Engine.activeScene);
         Assert.Equal(GameObject.Find("spawnPoint4").transform.position, Player.transform.position);
 
         Begin("Town01ToTown02");
         Host.Touch(GameObject.Find("ToTown02"), Player);
-        Assert.Equal((2, 1, "Press [F] to go to Desert Town"), (global::EnterDoor.townIndex, global::EnterDoor.spawnPointIndex, Find<Text>("doorText").text));
+        Assert.Equal((2, 1, "Press [F] to go to Desert Town"), (EnterDoor.townIndex, EnterDoor.spawnPointIndex, Find<Text>("doorText").text));
         Input.Press(KeyCode.F);
         Host.Touch(GameObject.Find("ToTown02"), Player);
         Host.Run();

@@ -32,15 +32,6 @@ public abstract class SceneTest
         money.increaseCoins(coins);
     }
 
-    // F pressed while the player stays in the door.
-    protected static void EnterDoor(string door)
-    {
-        Input.Press(KeyCode.F);
-        Host.Touch(GameObject.Find(door), GameObject.Find("Player"), "OnTriggerStay2D");
-        Host.Run();
-        Input.Release(KeyCode.F);
-    }
-
     protected static SpriteRenderer Part(string owner, string part)
     {
         return GameObject.Find(owner).transform.FindChild(part).GetComponent<SpriteRenderer>();

@@ -63,12 +63,12 @@ public class TownTests : SceneTest
     {
         Begin("Town01");
         Host.Touch(GameObject.Find("Church"), GameObject.Find("Player"));
-        Assert.Equal((0, "Press [F] to Enter"), (global::EnterDoor.spawnPointIndex, Find<Text>("doorText").text));
+        Assert.Equal((0, "Press [F] to Enter"), (EnterDoor.spawnPointIndex, Find<Text>("doorText").text));
         Host.Touch(GameObject.Find("Church"), GameObject.Find("Player"), "OnTriggerExit2D");
         Assert.Equal("", Find<Text>("doorText").text);
 
         Host.Touch(GameObject.Find("Church"), GameObject.Find("Player"));
-        EnterDoor("Church");
+        Host.PressF(GameObject.Find("Church"));
         Assert.Equal("Church", Engine.activeScene);
         Host.Tap(KeyCode.F);
         Assert.Equal("Town01", Engine.activeScene);
@@ -77,7 +77,7 @@ public class TownTests : SceneTest
         // A shop returns to the town visited last.
         Begin("Town02");
         Host.Touch(GameObject.Find("DesertBlacksmith"), GameObject.Find("Player"));
-        EnterDoor("DesertBlacksmith");
+        Host.PressF(GameObject.Find("DesertBlacksmith"));
         Assert.Equal("Blacksmith", Engine.activeScene);
         Host.Tap(KeyCode.F);
         Assert.Equal("Town02", Engine.activeScene);
@@ -92,12 +92,12 @@ public class TownTests : SceneTest
         {
             Begin(index < 6 ? "Town01" : "Town02");
             Host.Touch(GameObject.Find(tags[index]), GameObject.Find("Player"));
-            Assert.Equal(index, global::EnterDoor.spawnPointIndex);
+            Assert.Equal(index, EnterDoor.spawnPointIndex);
         }
         Begin("Town02");
         Host.Touch(GameObject.Find("MainSpawn"), GameObject.Find("Player"));
         Assert.Equal("", Find<Text>("doorText").text);
-        EnterDoor("MainSpawn");
+        Host.PressF(GameObject.Find("MainSpawn"));
         Host.Run();
         Assert.Equal("Town02", Engine.activeScene);
     }
@@ -114,7 +114,7 @@ public class TownTests : SceneTest
             Assert.Equal(1, Find<CanvasGroup>("nextTownMessage").alpha);
             Assert.EndsWith("You have defeated: 4", Find<Text>("nextText").text);
             Assert.Equal("PRESS [F] TO LEAVE TOWN", Find<Text>("doorText").text);
-            EnterDoor("NextTown");
+            Host.PressF(GameObject.Find("NextTown"));
             Host.Run();
             Assert.Equal("Town01", Engine.activeScene);
 
@@ -122,7 +122,7 @@ public class TownTests : SceneTest
             Assert.Equal((0f, ""), (Find<CanvasGroup>("nextTownMessage").alpha, Find<Text>("doorText").text));
 
             ArenaCombatControl.winCount = 5;
-            EnterDoor("NextTown");
+            Host.PressF(GameObject.Find("NextTown"));
             Assert.Equal("Town01ToTown02", Engine.activeScene);
         }
         finally
