@@ -158,11 +158,12 @@ public class ChooseCharStats : MonoBehaviour {
     }
 
     /// <summary>
-    /// Only stores the name; it reaches PlayerStats on the next setStats call.
+    /// Stores the name and hands it to PlayerStats at once, so it counts whenever it is typed.
     /// </summary>
     public void change_name(string newName)
     {
         ChooseCharStats.playerName = newName;
+        stats.setName(newName);
     }
 
     public void inc_vit()

@@ -105,12 +105,13 @@ public class CharacterTests : SceneTest
         Host.Run();
         Assert.Equal((1f, "CharacterCreator"), (error.alpha, Engine.activeScene));
 
-        stats.change_name("Hero");
+        // The name is typed after the last point is spent.
+        stats.change_name("Astrid");
         PlayerStats.curHealth = 1;
         Find<DoneButton>("DoneButton").OnClickDone();
         Host.Run();
         Assert.Equal("Town01", Engine.activeScene);
         Assert.Equal(PlayerStats.maxHealth, PlayerStats.curHealth);
-        Assert.Equal("Hero", PlayerStats.playerName);
+        Assert.Equal("Astrid", PlayerStats.playerName);
     }
 }
