@@ -55,6 +55,11 @@ public class ArenaCombatControl : MonoBehaviour
     public bool dashA;
     public static int winCount;
 
+    //potion boosts still waiting for their cool down
+    private int strengthBoosts;
+    private int defenceBoosts;
+    private int agilityBoosts;
+
     // Use this for initialization
     void Start()
     {
@@ -532,37 +537,51 @@ public class ArenaCombatControl : MonoBehaviour
      */
     private void boostStrength()
     {
-        // Each boost undoes itself after 150 seconds by Invoke; the boosts stack and each one is
-        // removed on its own timer.
+        // Each boost undoes itself after 150 seconds by Invoke, or in OnDestroy if the arena ends
+        // first; the boosts stack and each one is removed on its own timer.
         PlayerStats.strength = (PlayerStats.strength + 15);
+        strengthBoosts++;
         Invoke("StrengthBoostCoolDown", 150f);
     }
 
     private void boostDefence()
     {
         PlayerStats.defense = (PlayerStats.defense + 15);
+        defenceBoosts++;
         Invoke("DefenceBoostCoolDown", 150f);
     }
 
     private void boostAgility()
     {
         PlayerStats.agility = (PlayerStats.agility + 15);
+        agilityBoosts++;
         Invoke("AgilityBoostCoolDown", 150f);
     }
 
     private void StrengthBoostCoolDown()
     {
         PlayerStats.strength = (PlayerStats.strength - 15);
+        strengthBoosts--;
     }
 
     private void DefenceBoostCoolDown()
     {
         PlayerStats.defense = (PlayerStats.defense - 15);
+        defenceBoosts--;
     }
 
     private void AgilityBoostCoolDown()
     {
         PlayerStats.agility = (PlayerStats.agility - 15);
+        agilityBoosts--;
+    }
+
+    //the pending cool downs are cancelled with this object, so their boosts are taken off here
+    private void OnDestroy()
+    {
+        PlayerStats.strength = (PlayerStats.strength - 15 * strengthBoosts);
+        PlayerStats.defense = (PlayerStats.defense - 15 * defenceBoosts);
+        PlayerStats.agility = (PlayerStats.agility - 15 * agilityBoosts);
     }
 
     //Method call which determines whether the method was in contact with the ground object

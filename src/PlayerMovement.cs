@@ -16,6 +16,11 @@ public class PlayerMovement : MonoBehaviour
 
     private bool canMove = true;
 
+    //potion boosts still waiting for their cool down
+    private int strengthBoosts;
+    private int defenceBoosts;
+    private int agilityBoosts;
+
     void Start()
     {
         Player = GetComponent<Rigidbody2D>();
@@ -123,20 +128,23 @@ public class PlayerMovement : MonoBehaviour
     private void boostStrength() 
     {
         PlayerStats.strength += 15;
-        // Each potion schedules its own reversal after 150 seconds, so two potions give +30 until
-        // both timers run out.
+        strengthBoosts++;
+        // Each potion schedules its own reversal after 150 seconds, or in OnDestroy if the scene
+        // ends first, so two potions give +30 until both timers run out.
         Invoke("StrengthBoostCoolDown", 150);
      }
      
     private void boostDefence() 
     {
         PlayerStats.defense += 15;
+        defenceBoosts++;
         Invoke("DefenceBoostCoolDown", 150);
      }
 
      private void boostAgility() 
      {
         PlayerStats.agility += 15;
+        agilityBoosts++;
         Invoke("AgilityBoostCoolDown", 150);
      }
 
@@ -144,16 +152,27 @@ public class PlayerMovement : MonoBehaviour
     private void StrengthBoostCoolDown() 
     {
         PlayerStats.strength -= 15;
+        strengthBoosts--;
     }
 
     private void DefenceBoostCoolDown() 
     {
         PlayerStats.defense -= 15;
+        defenceBoosts--;
     }
 
     private void AgilityBoostCoolDown() 
     {
         PlayerStats.agility -= 15;
+        agilityBoosts--;
+    }
+
+    //the pending cool downs are cancelled with this object, so their boosts are taken off here
+    private void OnDestroy()
+    {
+        PlayerStats.strength -= 15 * strengthBoosts;
+        PlayerStats.defense -= 15 * defenceBoosts;
+        PlayerStats.agility -= 15 * agilityBoosts;
     }
 
 

@@ -88,7 +88,7 @@ namespace UnityEngine
             {
                 foreach (GameObject part in Tree(target))
                 {
-                    part.destroyed = true;
+                    Destroyed(part);
                     objects.Remove(part);
                 }
                 target.transform.SetParent(null);
@@ -122,7 +122,7 @@ namespace UnityEngine
         {
             foreach (GameObject old in objects)
             {
-                old.destroyed = true;
+                Destroyed(old);
             }
             objects.Clear();
             toDestroy.Clear();
@@ -136,6 +136,16 @@ namespace UnityEngine
                     CallMethod(behaviour, "OnLevelWasLoaded", 0, true);
                 }
             }
+        }
+
+        // Its behaviours get OnDestroy, then it counts as destroyed.
+        static void Destroyed(GameObject part)
+        {
+            foreach (MonoBehaviour behaviour in part.components.OfType<MonoBehaviour>())
+            {
+                behaviour.Call("OnDestroy");
+            }
+            part.destroyed = true;
         }
 
         static List<MonoBehaviour> Behaviours()

@@ -94,6 +94,13 @@ public class ArenaTests : SceneTest
         Assert.Equal(PlayerStats.maxHealth, PlayerStats.curHealth);
         Host.RunSeconds(150);
         Assert.Equal(defense, PlayerStats.defense);
+
+        // Leaving the arena before the 150 seconds are up takes the boost off too.
+        PlayerStats.defensePotions = 1;
+        Host.Tap(KeyCode.Alpha3);
+        Find<ArenaPortraits>("ArenaPortraits").getReward();
+        Host.Run();
+        Assert.Equal(("Town01", defense), (Engine.activeScene, PlayerStats.defense));
     }
 
     [Fact]

@@ -56,6 +56,13 @@ public class TownTests : SceneTest
         Assert.Equal(50, PlayerStats.curHealth);
         Host.Tap(KeyCode.Alpha4);
         Assert.Equal((80f, 0), (PlayerStats.curHealth, PlayerStats.healthPotions));
+
+        // Leaving the town before the 150 seconds are up takes the boost off too.
+        PlayerStats.strengthPotions = 1;
+        Host.Tap(KeyCode.Alpha1);
+        Host.Touch(GameObject.Find("Church"), player);
+        Host.PressF(GameObject.Find("Church"));
+        Assert.Equal(("Church", strength), (Engine.activeScene, PlayerStats.strength));
     }
 
     [Fact]
