@@ -110,9 +110,8 @@ public class PlayerStats : MonoBehaviour
         else
         {
             // Without a block, a quarter of defense is subtracted after truncation; defense 5
-            // removes 1, so 10 damage becomes 9. If defense is high enough the result is negative
-            // and heals.
-            curHealth -= amount - (int)(defense * 0.25f);
+            // removes 1, so 10 damage becomes 9. A defense high enough takes it to 0, never below.
+            curHealth -= Mathf.Max(0, amount - (int)(defense * 0.25f));
         }
 
         // if the current health drops to 0, mark the player as dead and load the game over scene

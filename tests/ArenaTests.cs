@@ -350,6 +350,9 @@ public class ArenaTests : SceneTest
         ArenaCombatControl.block = false;
         stats.Damage(10);
         Assert.Equal(87, PlayerStats.curHealth);
+        PlayerStats.defense = 7 + 15 + 15;
+        stats.Damage(5);
+        Assert.Equal(87, PlayerStats.curHealth);
         Assert.False(stats.isPlayerDead());
     }
 
