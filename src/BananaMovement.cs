@@ -9,11 +9,18 @@ public class BananaMovement : MonoBehaviour
 {
     private float maxSpeed = 5f;
     private int BulletHealth = 1;
+    private bool LookRight;     //the way the enemy looked when it threw this banana
+
+    void Awake()
+    {
+        LookRight = EnemyAI.LookRight;
+    }
+
     // Update is called once per frame
     void Update()
     {
-        // if the enemy is looking right, then do the following:
-        if (EnemyAI.LookRight==true)
+        // if the enemy was looking right when it threw, then do the following:
+        if (LookRight==true)
         {
             // Spins at 360 degrees per second, clockwise when moving right and counter-clockwise
             // when moving left.
@@ -27,7 +34,7 @@ public class BananaMovement : MonoBehaviour
             transform.position = position;
         }
 
-        // if the enemy is looking left, then do the following:
+        // if the enemy was looking left when it threw, then do the following:
         else
         {
             float r = 360*Time.deltaTime;

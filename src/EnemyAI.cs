@@ -827,7 +827,7 @@ public class EnemyAI : MonoBehaviour {
         else if (target.position.x >= transform.position.x) //If the player is to the right of the enemy.
         {
             LookRight = true;
-            transform.rotation = new Quaternion(0, 0, 0, 0);
+            transform.rotation = Quaternion.identity;
         }
         
     } // Action.
@@ -845,7 +845,7 @@ public class EnemyAI : MonoBehaviour {
         }
         else if (target.position.x >= transform.position.x) //If the player is to the right of the enemy.
         {
-            transform.rotation = new Quaternion(0, 0, 0, 0);
+            transform.rotation = Quaternion.identity;
         }
         
     } // Action.

@@ -193,6 +193,14 @@ public class ArenaTests : SceneTest
         Assert.Equal((spin + 360 * Host.FrameTime) % 360, banana.transform.localRotation.eulerAngles.z, 1);
         Assert.Equal(9, Apart(), 3);
 
+        // The enemy turns to a player on its right; the banana in flight keeps its way.
+        Player.transform.position = Enemy.transform.position + new Vector3(3, 0, 0);
+        position = banana.transform.position;
+        Host.Run();
+        Assert.True(EnemyAI.LookRight);
+        Assert.Equal(Quaternion.identity, Enemy.transform.rotation);
+        Assert.Equal(-5 * Host.FrameTime, banana.transform.position.x - position.x, 3);
+
         PlaceEnemy(0.5f);
         Host.RunSeconds(0.5f);
         Assert.True(Apart() > 0.5f);
