@@ -24,9 +24,9 @@ public class CameraMovement : MonoBehaviour
 
         if (follow)
         {
-            // Each frame closes 10% of the gap, so the follow is smoother but depends on frame
-            // rate; the z of -10 keeps the camera in front of the scene.
-            transform.position = Vector3.Lerp(transform.position, follow.position, 0.1f) + new Vector3(0, 0.08f, -10);
+            // Each frame closes 10% of the gap to a point 0.08 above the target, so the follow is
+            // smoother but depends on frame rate; the z of -10 keeps the camera in front of the scene.
+            transform.position = Vector3.Lerp(transform.position, follow.position + new Vector3(0, 0.08f, -10), 0.1f);
         }
     }
 }

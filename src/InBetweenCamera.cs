@@ -16,6 +16,6 @@ public class InBetweenCamera : MonoBehaviour
 
         // The camera eases 10% toward the target each frame, stays 0.3 units above it and 10 back
         // on Z.
-        if (follow) { transform.position = Vector3.Lerp(transform.position, follow.position, 0.1f) + new Vector3(0, 0.3f, -10); } //If the camera is following anything, dont look up or down with it.
+        if (follow) { transform.position = Vector3.Lerp(transform.position, follow.position + new Vector3(0, 0.3f, -10), 0.1f); } //If the camera is following anything, dont look up or down with it.
     }
 } // Camera follow script.

@@ -31,7 +31,7 @@ public class InBetweenTests : SceneTest
         Assert.Equal(800, body.force.y);
 
         Transform camera = GameObject.Find("Main Camera").transform;
-        Vector3 expected = Vector3.Lerp(camera.position, Player.transform.position, 0.1f) + new Vector3(0, 0.3f, -10);
+        Vector3 expected = Vector3.Lerp(camera.position, Player.transform.position + new Vector3(0, 0.3f, -10), 0.1f);
         Host.Run();
         Assert.Equal(expected, camera.position);
         Assert.Equal(Screen.height / 80f, camera.GetComponent<Camera>().orthographicSize);

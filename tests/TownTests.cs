@@ -20,7 +20,7 @@ public class TownTests : SceneTest
         Host.Run();
         Assert.Equal(new Vector2(-5, 2.5f), body.velocity);
         Assert.Equal(-1, player.transform.localScale.x);
-        Assert.Equal(Vector3.Lerp(cameraBefore, playerBefore, 0.1f) + new Vector3(0, 0.08f, -10), camera.position);
+        Assert.Equal(Vector3.Lerp(cameraBefore, playerBefore + new Vector3(0, 0.08f, -10), 0.1f), camera.position);
         Assert.Equal(Screen.height / 200f, camera.GetComponent<Camera>().orthographicSize);
 
         // Space attacks at most once a second.
