@@ -66,7 +66,7 @@ public class DecisionTree
         {
             left.search(); 
         }
-        else if (!decision()) //if decision is false then move to right branch
+        else //if decision is false then move to right branch
         {
             right.search(); //move to right branch
         }
