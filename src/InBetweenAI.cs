@@ -47,7 +47,7 @@ public class InBetweenAI : MonoBehaviour {
             }
             else if (target.position.x >= transform.position.x) //If the player is to the right of the enemy.
             {
-                transform.rotation = new Quaternion(0, 0, 0, 0);
+                transform.rotation = Quaternion.identity;
             }
 
             // The arena chosen depends on which side of the HalfWay marker the player stands on;
