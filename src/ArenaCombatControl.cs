@@ -238,7 +238,7 @@ public class ArenaCombatControl : MonoBehaviour
             dashCountD++;
             Debug.Log(dashCountD);
             //this is for a double tap, checks for the stamina to do the dash
-            if (dashCoolDownD >= 0f && dashCountD >= 2 && PlayerStats.stamina >= 1.5)
+            if (dashCoolDownD >= 0f && dashCountD >= 2 && PlayerStats.stamina >= 2.5)
             {
                 //using the stamina and activating the dash
                 PlayerStats.stamina -= 2.5f;
@@ -260,7 +260,7 @@ public class ArenaCombatControl : MonoBehaviour
             dashCountA++;
             Debug.Log(dashCountA);
             //this is for a double tap, checks for the stamina to do the dash
-            if (dashCoolDownA >= 0f && dashCountA >= 2 && PlayerStats.stamina >= 1.5)
+            if (dashCoolDownA >= 0f && dashCountA >= 2 && PlayerStats.stamina >= 2.5)
             {
                 // using the stamina and activating the dash
                 PlayerStats.stamina -= 2.5f;
@@ -463,6 +463,11 @@ public class ArenaCombatControl : MonoBehaviour
     {
         Vector3 rotation = gameObject.transform.rotation.eulerAngles;
         Vector2 pos = transform.localPosition;
+        //eulerAngles run from 0 to 360, so a tilt to the left is read as a negative angle here
+        if (rotation.z > 180)
+        {
+            rotation.z -= 360;
+        }
 
         //this is to check where the player is within the screen for if they fall over
         if (pos.x < -4f || pos.x > 5f)
