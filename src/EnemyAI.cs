@@ -196,14 +196,14 @@ public class EnemyAI : MonoBehaviour {
         // For 0 to 2 wins health is 20 to 39, since the int Range excludes its maximum.
         if (ArenaCombatControl.winCount <= 2)
         { 
-            enemyHealth = enemyHealth = UnityEngine.Random.Range(20, 40);
+            enemyHealth = UnityEngine.Random.Range(20, 40);
             original = enemyHealth;
         }
         else
         {
             // The multiplier is winCount / 1.1 + 1 truncated; at 3 wins it is 3, giving health 45
             // to 59.
-            enemyHealth = enemyHealth = UnityEngine.Random.Range(15 * (int)((ArenaCombatControl.winCount /1.1f) + 1), 20 * (int)((ArenaCombatControl.winCount / 1.1f) + 1));
+            enemyHealth = UnityEngine.Random.Range(15 * (int)((ArenaCombatControl.winCount /1.1f) + 1), 20 * (int)((ArenaCombatControl.winCount / 1.1f) + 1));
             original = enemyHealth;
         }
     } // Initialize enemy health based on player's current winning streak.
