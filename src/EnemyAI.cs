@@ -75,7 +75,7 @@ public class EnemyAI : MonoBehaviour {
     /// Rolled once in Start between 0 and 2 seconds and copied to randomAction as the shared
     /// cooldown for the random action pickers.
     /// </summary>
-    private float randomAcioionSpeed;
+    private float randomActionSpeed;
 
     private int healthPotion;
     public int enemyMax;
@@ -100,8 +100,8 @@ public class EnemyAI : MonoBehaviour {
         // varies from fight to fight.
         attackSpeed = randomSpeed;
 
-        randomAcioionSpeed = UnityEngine.Random.Range(0f, 2f);
-        randomAction = randomAcioionSpeed;
+        randomActionSpeed = UnityEngine.Random.Range(0f, 2f);
+        randomAction = randomActionSpeed;
 
         setEnemyHp(); // Function to set hp depending on the number of wins.
         playerHealth = PlayerStats.getHealth();
@@ -856,7 +856,7 @@ public class EnemyAI : MonoBehaviour {
         //Actions
         DecisionTree a_random = new DecisionTree(); a_random.setAction(a_randomAction);
 
-        DecisionTree a_randomBlcck = new DecisionTree(); a_randomBlcck.setAction(a_randomBlock);
+        DecisionTree a_randBlock = new DecisionTree(); a_randBlock.setAction(a_randomBlock);
 
         DecisionTree a_random1 = new DecisionTree(); a_random1.setAction(a_randomAction);
 
@@ -920,22 +920,22 @@ public class EnemyAI : MonoBehaviour {
 
         DecisionTree enemyTryBlock = new DecisionTree();
         enemyTryBlock.setDecision(d_isPlayerAttacking);
-        enemyTryBlock.setLeft(a_randomBlcck);
+        enemyTryBlock.setLeft(a_randBlock);
         enemyTryBlock.setRight(hp_check);
 
-        DecisionTree playeCanLow = new DecisionTree();
-        playeCanLow.setDecision(d_isPlayerHpLow);
-        playeCanLow.setLeft(try_attack);
-        playeCanLow.setRight(guard_push);
+        DecisionTree playerCanLow = new DecisionTree();
+        playerCanLow.setDecision(d_isPlayerHpLow);
+        playerCanLow.setLeft(try_attack);
+        playerCanLow.setRight(guard_push);
 
         DecisionTree enemyBlock = new DecisionTree();
         enemyBlock.setDecision(d_isPlayerAttacking);
-        enemyBlock.setLeft(a_randomBlcck);
+        enemyBlock.setLeft(a_randBlock);
         enemyBlock.setRight(hp_check);
 
         DecisionTree decisionAttackFifty = new DecisionTree();
         decisionAttackFifty.setDecision(d_randomDecision75);
-        decisionAttackFifty.setLeft(playeCanLow);
+        decisionAttackFifty.setLeft(playerCanLow);
         decisionAttackFifty.setRight(try_attack);
 
         DecisionTree KickFifty = new DecisionTree();
