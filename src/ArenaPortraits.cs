@@ -95,8 +95,8 @@ public class ArenaPortraits : MonoBehaviour
         // If curHealth and maxHealth are ints this is integer division, so the fill is 0 or 1.
         healthBarRed.fillAmount = PlayerStats.curHealth / PlayerStats.maxHealth;
         staminaBar.text = PlayerStats.stamina.ToString("F2") + " / " + PlayerStats.staminaMax.ToString("F2");
-        // The casts make this a real fraction, for example 2.5 / 10 gives 0.25.
-        staminaBarFull.fillAmount = (float)PlayerStats.stamina / (float)PlayerStats.staminaMax;
+        // A real fraction, for example 2.5 / 10 gives 0.25.
+        staminaBarFull.fillAmount = PlayerStats.stamina / PlayerStats.staminaMax;
 
 
 
