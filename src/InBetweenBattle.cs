@@ -23,7 +23,7 @@ public class InBetweenBattle : MonoBehaviour {
 
         for (int i = 0; i < numEnemies; i++) //Instantiate enemies.
         {
-            GameObject newEnemy = Instantiate(enemy, new Vector2(enemy.transform.position.x + 2 + i, enemy.transform.position.y), Quaternion.identity) as GameObject;
+            Instantiate(enemy, new Vector2(enemy.transform.position.x + 2 + i, enemy.transform.position.y), Quaternion.identity);
         }
 		
 	} // Initializiation and setup.

@@ -31,7 +31,7 @@ public class RandomPlatforms : MonoBehaviour
         {
             //used to position platforms at varying height to provide a more diverse map layout
             ranIndex = Random.Range(0, 5);
-            GameObject leftOP = Instantiate(platform, new Vector3(Random.Range(-20, 67), (float)heights[ranIndex], 10), Quaternion.identity) as GameObject;
+            Instantiate(platform, new Vector3(Random.Range(-20, 67), (float)heights[ranIndex], 10), Quaternion.identity);
         }
 
         //for loop, used to spawn enemies in the game world in srtting locations
@@ -40,7 +40,7 @@ public class RandomPlatforms : MonoBehaviour
             ranIndex = Random.Range(0, 5);
             // Enemies spread over a wider x range than platforms, so some may spawn over no
             // platform.
-            GameObject enemyDie = Instantiate(enemy, new Vector2(Random.Range(-10, 124), (float)heights[ranIndex]), Quaternion.identity) as GameObject;
+            Instantiate(enemy, new Vector2(Random.Range(-10, 124), (float)heights[ranIndex]), Quaternion.identity);
 
         }
 
