@@ -12,7 +12,7 @@ public class RandomPlatforms : MonoBehaviour
     int numEnemies;
 
     /// <summary>
-    /// Valid heights; Random.Range(0, 5) below must match this array's length of 5.
+    /// Valid heights; one is picked at random for each copy.
     /// </summary>
     double[] heights = new double[] { -1.39, 1.0, 4.11, 6.32, 8.57 };
 
@@ -30,14 +30,14 @@ public class RandomPlatforms : MonoBehaviour
         for (int i = 0; i < numPlatforms; i++)
         {
             //used to position platforms at varying height to provide a more diverse map layout
-            ranIndex = Random.Range(0, 5);
+            ranIndex = Random.Range(0, heights.Length);
             Instantiate(platform, new Vector3(Random.Range(-20, 67), (float)heights[ranIndex], 10), Quaternion.identity);
         }
 
         //for loop, used to spawn enemies in the game world in srtting locations
         for (int i = 0; i < numEnemies; i++)
         {
-            ranIndex = Random.Range(0, 5);
+            ranIndex = Random.Range(0, heights.Length);
             // Enemies spread over a wider x range than platforms, so some may spawn over no
             // platform.
             Instantiate(enemy, new Vector2(Random.Range(-10, 124), (float)heights[ranIndex]), Quaternion.identity);
