@@ -193,7 +193,6 @@ public class ArenaCombatControl : MonoBehaviour
         {
             myAnimator.SetBool("death", true);
             canMove = false;
-            canMove = false;
             canJump = false;
             canBlock = false;
             canRefill = false;
@@ -544,49 +543,49 @@ public class ArenaCombatControl : MonoBehaviour
     {
         // Each boost undoes itself after 150 seconds by Invoke, or in OnDestroy if the arena ends
         // first; the boosts stack and each one is removed on its own timer.
-        PlayerStats.strength = (PlayerStats.strength + 15);
+        PlayerStats.strength = PlayerStats.strength + 15;
         strengthBoosts++;
         Invoke("StrengthBoostCoolDown", 150f);
     }
 
     private void boostDefence()
     {
-        PlayerStats.defense = (PlayerStats.defense + 15);
+        PlayerStats.defense = PlayerStats.defense + 15;
         defenceBoosts++;
         Invoke("DefenceBoostCoolDown", 150f);
     }
 
     private void boostAgility()
     {
-        PlayerStats.agility = (PlayerStats.agility + 15);
+        PlayerStats.agility = PlayerStats.agility + 15;
         agilityBoosts++;
         Invoke("AgilityBoostCoolDown", 150f);
     }
 
     private void StrengthBoostCoolDown()
     {
-        PlayerStats.strength = (PlayerStats.strength - 15);
+        PlayerStats.strength = PlayerStats.strength - 15;
         strengthBoosts--;
     }
 
     private void DefenceBoostCoolDown()
     {
-        PlayerStats.defense = (PlayerStats.defense - 15);
+        PlayerStats.defense = PlayerStats.defense - 15;
         defenceBoosts--;
     }
 
     private void AgilityBoostCoolDown()
     {
-        PlayerStats.agility = (PlayerStats.agility - 15);
+        PlayerStats.agility = PlayerStats.agility - 15;
         agilityBoosts--;
     }
 
     //the pending cool downs are cancelled with this object, so their boosts are taken off here
     private void OnDestroy()
     {
-        PlayerStats.strength = (PlayerStats.strength - 15 * strengthBoosts);
-        PlayerStats.defense = (PlayerStats.defense - 15 * defenceBoosts);
-        PlayerStats.agility = (PlayerStats.agility - 15 * agilityBoosts);
+        PlayerStats.strength = PlayerStats.strength - 15 * strengthBoosts;
+        PlayerStats.defense = PlayerStats.defense - 15 * defenceBoosts;
+        PlayerStats.agility = PlayerStats.agility - 15 * agilityBoosts;
     }
 
     //Method call which determines whether the method was in contact with the ground object
