@@ -13,7 +13,7 @@ public class InBetweenAI : MonoBehaviour {
     private bool moveallowed;
     private Transform half;
     /// <summary>
-    /// Unused in the shown code.
+    /// Unused.
     /// </summary>
     private double[] heights = { -1.4, 1, 3.12, 5.33, 7.58};
 
