@@ -88,7 +88,7 @@ public class Portrait : MonoBehaviour
         healthBar.text = PlayerStats.curHealth.ToString() + " / " + PlayerStats.maxHealth.ToString();
 
         // When maxHealth is 0 this division gives NaN or infinity.
-        healthBarRed.fillAmount = ((PlayerStats.curHealth / PlayerStats.maxHealth));
+        healthBarRed.fillAmount = PlayerStats.curHealth / PlayerStats.maxHealth;
 
         //allow player to increment stats
         if(unallocatedStats > 0) 
